@@ -52,9 +52,11 @@ public class InGame : MonoBehaviour {
 	void OnGUI(){
 
 	if(show_fps){
+		GUI.Label(new Rect(0,sy-30,100,30),"FPS: "+current_fps);
 		}
 
 		for(int l=1;l<=lives;l++){
+			GUI.Label(new Rect(sx-l*heart.width,0,heart.width,heart.height),heart);
 				}
 		
 		GUI.backgroundColor = new Color(0.0f, 0.0f, 0.0f, 0.0f);
