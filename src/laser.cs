@@ -113,8 +113,8 @@ public class laser : MonoBehaviour {
 			}
 		vc+=1;
 		point[vc]=hit.point;
-		l_laser.GetComponent<LineRenderer>().SetVertexCount(vc);
-		for(int l=0;l<vc;l++){
+		l_laser.GetComponent<LineRenderer>().SetVertexCount(vc+1);
+		for(int l=0;l<=vc;l++){
 			l_laser.GetComponent<LineRenderer>().SetPosition(l, point[l]);
 			}
 		}
