@@ -41,10 +41,10 @@ namespace UnityEngine {
 			return objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 		}
 
-		/// <summary>Calls a message by name, private or not, as Unity sends them; inactive objects get none.</summary>
+		/// <summary>Calls a message by name, private or not, as Unity sends them; inactive or destroyed objects get none.</summary>
 		static void Send(MonoBehaviour b, string message, object arg = null) {
 			MethodInfo m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m != null && b.gameObject.activeSelf) m.Invoke(b, arg == null ? null : new[] { arg });
+			if (m != null && b.gameObject.activeSelf && objects.Contains(b.gameObject)) m.Invoke(b, arg == null ? null : new[] { arg });
 		}
 
 		static bool Overlap(Collider a, Collider b) {
