@@ -12,7 +12,7 @@ namespace UnityEngine {
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) {
 			hit = default(RaycastHit);
 			float best = float.MaxValue;
-			foreach (Collider c in Host.Colliders()) {
+			foreach (Collider c in Host.Active().OfType<Collider>()) {
 				float near = float.MinValue, far = float.MaxValue;
 				for (int i = 0; i < 3; i++) {
 					float o = origin[i], d = direction[i], lo = c.transform.position[i] - c.size[i] / 2, hi = lo + c.size[i];

@@ -33,13 +33,12 @@ namespace UnityEngine {
 
 		public static void Axis(string name, float value) { Input.axes[name] = value; }
 
-		internal static IEnumerable<Collider> Colliders() {
-			return objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Collider>()).Where(c => c != null);
+		/// <summary>The components of the scene's active objects.</summary>
+		internal static IEnumerable<Component> Active() {
+			return objects.Where(o => o.activeSelf).SelectMany(o => o.components);
 		}
 
-		static List<MonoBehaviour> Behaviours() {
-			return objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-		}
+		static List<MonoBehaviour> Behaviours() { return Active().OfType<MonoBehaviour>().ToList(); }
 
 		/// <summary>Calls a message by name, private or not, as Unity sends them; inactive or destroyed objects get none.</summary>
 		static void Send(MonoBehaviour b, string message, object arg = null) {
@@ -63,7 +62,7 @@ namespace UnityEngine {
 			float dt = Time.timeScale / 60;
 			Time.time += dt;
 			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started)) { b.started = true; Send(b, "Start"); }
-			foreach (Rigidbody r in objects.Where(o => o.activeSelf).Select(o => o.rigidbody).Where(r => r != null)) {
+			foreach (Rigidbody r in Active().OfType<Rigidbody>()) {
 				r.velocity = r.velocity + r.force * (dt / r.mass);
 				r.force = Vector3.zero;
 				Vector3 step = r.velocity * dt;
@@ -71,7 +70,7 @@ namespace UnityEngine {
 				if ((r.constraints & RigidbodyConstraints.FreezePositionZ) != 0) step.z = 0;
 				r.transform.position = r.transform.position + step;
 			}
-			Collider[] cs = Colliders().ToArray();
+			Collider[] cs = Active().OfType<Collider>().ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < cs.Length; i++)
 				for (int j = i + 1; j < cs.Length; j++)

@@ -9,7 +9,7 @@ namespace UnityEngine {
 		public static void Destroy(Object obj) { DestroyObject(obj, 0); }
 		public static void DestroyObject(Object obj, float t) { Host.destroys.Add(((GameObject)obj, Time.time + t)); }
 		public static T FindObjectOfType<T>() where T : Object {
-			return Host.objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+			return Host.Active().OfType<T>().FirstOrDefault();
 		}
 	}
 
