@@ -13,9 +13,9 @@ public static class saveme
 	/// Total number of levels.
 	/// </summary>
 	public static int count_levels = 4; //amount of levels
-    public static int current_level = (int)0; //start
-    public static int save_level = (int)0; //need for save
-    public static int open_levels = (int)0;
+    public static int current_level = 0; //start
+    public static int save_level = 0; //need for save
+    public static int open_levels = 0;
     public static float volume_fx = 0;
     public static int first_launch = 0;
 }
