@@ -11,10 +11,9 @@ public class lev_box : MonoBehaviour {
 		}
 	
 	void Update () {
-		bool rb=true;
 		// The box stays visible while the player is inside, then hides once time_show seconds have
 		// passed since entry.
-		if((renderer.enabled==rb)&(enter!=true)& Time.time>(old_time+time_show)){renderer.enabled=false;}
+		if(renderer.enabled&(enter!=true)& Time.time>(old_time+time_show)){renderer.enabled=false;}
 	}
 
 	void OnTriggerEnter(Collider obj){
