@@ -13,7 +13,7 @@ public class water : MonoBehaviour
     {        
 		// Moving in a circle makes the surface drift slowly, about 0.001 per frame.
 		pos.x += Mathf.Cos(Time.time) * 0.001f;
-		pos.z += Mathf.Sin(Time.time) * 0.001f;;
+		pos.z += Mathf.Sin(Time.time) * 0.001f;
 		transform.position = pos;
 		
     }
